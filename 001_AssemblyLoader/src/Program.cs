@@ -24,7 +24,7 @@ namespace AssemblyLoader
                 a = ctx.LoadFromStream(asmStream);
             }
             // Assumes the first public constructor takes no arguments.
-            Console.WriteLine(a.GetType("ClassLibrary1.Class1").GetConstructors()[0].Invoke(null).ToString());
+            Console.WriteLine(a.GetType("ClassLibrary1.FontSummary").GetConstructors()[0].Invoke(null).ToString());
             Console.WriteLine();
             PrintAsm();
 
